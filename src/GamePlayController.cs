@@ -262,6 +262,11 @@ public class GamePlayController : MonoBehaviour
         // Each completion adds a flat 500 coins to the saved total.
         totalCoins += 500;
         PlayerPrefs.SetInt("TotalCoins", totalCoins);
+        // In level mode the next level opens for level selection.
+        if (!isFreeMode && PlayerPrefs.GetInt("UnlockedLevels") < selectedLevel + 1)
+        {
+            PlayerPrefs.SetInt("UnlockedLevels", selectedLevel + 1);
+        }
         GameplayScreensHandler.LevelDidCompleted();
         AdInitializer.ShowGameCompleteScreenAdd();
     }

@@ -4,21 +4,21 @@ using UnityEngine.UI;
 public class MainMenuUI : MonoBehaviour
 {
 
-    SoundController GameSounds;
-    GameObject Setting;
-    Toggle soundToggle;
-    AudioListener aListener;
-    GameObject SOn;
-    GameObject SOff;
+    public SoundController GameSounds;
+    public GameObject Setting;
+    public Toggle soundToggle;
+    public AudioListener aListener;
+    public GameObject SOn;
+    public GameObject SOff;
 
 
     //Controlling Name
-    Text InputText;
-    Text HelloNameText;
-    GameObject NameField;
-    GameObject EnterNameFullScreen;
-    Text InputTextFullScreen;
-    GameObject loading;
+    public Text InputText;
+    public Text HelloNameText;
+    public GameObject NameField;
+    public GameObject EnterNameFullScreen;
+    public Text InputTextFullScreen;
+    public GameObject loading;
 
 
     void Start()

@@ -123,11 +123,14 @@ public class SelectionSceneHandler : MonoBehaviour
         {
             LevelMissionLabel.GetComponent<Text>().color = Color.white;
             LockText.SetActive(false);
+            PlayButton.SetActive(true);
         }
         else
         {
             LevelMissionLabel.GetComponent<Text>().color = new Color(1f,1f,1f,20.0f/255.0f);
             LockText.SetActive(true);
+            // A locked level can't be started.
+            PlayButton.SetActive(false);
         }
 
 
@@ -150,15 +153,15 @@ public class SelectionSceneHandler : MonoBehaviour
 
     public void NextButtonPressed()
     {
-        // Commits the shown level, even a locked one.
         PlayerPrefs.SetInt("SelectedLevel", SelectedLevelNo);
+        MASHApplication.LoadLevel("Gameplay");
     }
 
 
 
     public void BackButtonPressed()
     {
-        
+        MASHApplication.LoadLevel("VehicleSelection");
     }
 
     // Update is called once per frame

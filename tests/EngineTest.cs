@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from nothing: no objects or scenes, no saved preferences, time at its start,
+/// and the game's and the ad SDK's static fields back to their first values.
+/// </summary>
+public abstract class EngineTest
+{
+    protected EngineTest()
+    {
+        Host.Reset();
+        foreach (var type in typeof(GamePlayController).Assembly.GetTypes().Append(typeof(Vungle)).Where(t => !t.ContainsGenericParameters))
+        {
+            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+            {
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+            type.TypeInitializer?.Invoke(null, null);
+        }
+    }
+
+    // Loads a scene of the test's own at once.
+    protected static void Play(Action build)
+    {
+        Host.AddScene("Test", build);
+        Host.Start();
+    }
+
+    // Loads the example's scene of that name, after the frame that starts it.
+    protected static void PlayGame(string scene)
+    {
+        GameScenes.Register();
+        Host.Start(scene);
+        Host.Run(0.04f);
+    }
+}
