@@ -12,16 +12,20 @@ using Xunit;
 /// </summary>
 public abstract class EngineTest
 {
+    // Taken before any test runs, so each test can put them back.
+    static readonly (FieldInfo field, object value)[] FirstStatics = typeof(GamePlayController).Assembly.GetTypes().Append(typeof(Vungle))
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null)))
+        .ToArray();
+
     protected EngineTest()
     {
         Host.Reset();
-        foreach (var type in typeof(GamePlayController).Assembly.GetTypes().Append(typeof(Vungle)).Where(t => !t.ContainsGenericParameters))
+        foreach (var (field, value) in FirstStatics)
         {
-            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-            {
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            }
-            type.TypeInitializer?.Invoke(null, null);
+            field.SetValue(null, value);
         }
     }
 
