@@ -17,7 +17,8 @@ public static class GameScenes
 
     public static GameObject Make(string name, GameObject parent = null, bool active = true)
     {
-        var made = Host.Make(name, parent);
+        var made = new GameObject(name);
+        made.transform.parent = parent?.transform;
         made.SetActive(active);
         return made;
     }
