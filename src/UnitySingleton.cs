@@ -31,7 +31,7 @@ public class UnitySingleton : MonoBehaviour
     {
         // The first instance to wake survives scene loads. Any later one destroys its whole
         // GameObject, along with every other component on it.
-        if (instance == null)
+        if (instance == null || instance == this)
         {
             //If I am the first instance, make me the Singleton
             Debug.Log("This Will Get Called One Time Only, No Matter What Happens");

@@ -421,6 +421,23 @@ public class ComponentTests : EngineTest
     }
 
     [Fact]
+    public void ASingletonReadBeforeItWakesKeepsItself()
+    {
+        UnitySingleton singleton = null;
+        Play(() =>
+        {
+            singleton = Add<UnitySingleton>("Singleton");
+            Add<UnitySingletonGetTest>("GetTest").GetInstance();
+        });
+        var first = singleton;
+        Application.LoadLevel(0);
+        Host.Frame();
+        Host.Frame();
+        Assert.True(first && first.gameObject);
+        Assert.Same(first, UnitySingleton.Instance);
+    }
+
+    [Fact]
     public void InstanceMakesASingletonWhenNoneExists()
     {
         Play(() => Add<UnitySingletonGetTest>("GetTest"));
