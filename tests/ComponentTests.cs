@@ -432,7 +432,6 @@ public class ComponentTests : EngineTest
         var first = singleton;
         Application.LoadLevel(0);
         Host.Frame();
-        Host.Frame();
         Assert.True(first && first.gameObject);
         Assert.Same(first, UnitySingleton.Instance);
     }
