@@ -13,11 +13,11 @@ public class CheckPointHander : MonoBehaviour
     void Start()
     {
         InitTargets();
-        InitPhotos();
+        InitCheckPoints();
     }
 
 
-    private void InitPhotos() 
+    private void InitCheckPoints() 
     {
         // Only the first checkpoint starts active; each one turns on its successor when passed.
         for (int i = 0; i < CheckPoints.Length; i++)

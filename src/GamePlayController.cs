@@ -121,8 +121,8 @@ public class GamePlayController : MonoBehaviour
         for (int i = 0; i < Vehicles.Length; i++)
         {
             // The missing-key default is 0, as in InitVehicle.
-            int SelectlVehicleIndex = PlayerPrefs.GetInt("SelectedVehicle");
-            if (i == SelectlVehicleIndex)
+            int SelectedVehicleIndex = PlayerPrefs.GetInt("SelectedVehicle");
+            if (i == SelectedVehicleIndex)
             {
                 Vehicles[i].SetActive(true);
                 SelectedVehicle = Vehicles[i];

@@ -13,11 +13,11 @@ public class MapPoint : MonoBehaviour
                         // Each map point spawns its own marker and links itself as the marker's
                         // target.
                         MapPointMidPointInstance = Instantiate(MapPointMidPoint);
-                        MidPoint temp = MapPointMidPointInstance.GetComponent<MidPoint>();
-                        temp.MapPoint = this.gameObject;
+                        MidPoint midPoint = MapPointMidPointInstance.GetComponent<MidPoint>();
+                        midPoint.MapPoint = this.gameObject;
                         // The player is found by tag; with no tagged object, Player stays null and
                         // the marker idles.
-                        temp.Player = GameObject.FindGameObjectWithTag("Player");
+                        midPoint.Player = GameObject.FindGameObjectWithTag("Player");
                         Debug.Log("Initialized all mappoint");
                 }
         }

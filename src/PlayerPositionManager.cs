@@ -37,11 +37,11 @@ public class PlayerPositionManager : MonoBehaviour
         
     }
 
-    void showMap(int num)
+    void showMap(int level)
     {
         for (int i = 0; i < maps.Length; i++)
         {
-            if (i == num)
+            if (i == level)
             {
                 maps[i].SetActive(true);
             }
@@ -54,11 +54,11 @@ public class PlayerPositionManager : MonoBehaviour
         }
     }
 
-    void showHideLevelItems(int num)
+    void showHideLevelItems(int level)
     {
         for (int i = 0; i < levelItems.Length; i++)
         {
-            if (i == num)
+            if (i == level)
             {
                 levelItems[i].SetActive(true);
             }
@@ -69,13 +69,13 @@ public class PlayerPositionManager : MonoBehaviour
         }
     }
 
-    void setPlayerPosition(int num)
+    void setPlayerPosition(int level)
     {
         // If currentLevel matches no index, the player stays where it is and every spawn point is
         // hidden.
         for (int i = 0; i < playerPositions.Length; i++)
         {
-            if (i == num)
+            if (i == level)
             {
                 playerHolder.transform.position = playerPositions[i].transform.position;
                 playerHolder.transform.rotation = playerPositions[i].transform.rotation;

@@ -15,9 +15,9 @@ public class SelectionManager : MonoBehaviour
 		Application.LoadLevel ("StartMenu");
 	}
 
-	public void jetSelection(int num) {
+	public void jetSelection(int jet) {
 		// Stored before loading so the next scene can read the chosen jet.
-		PlayerPrefs.SetInt ("selectedJET", num);
+		PlayerPrefs.SetInt ("selectedJET", jet);
 		Application.LoadLevel ("levels");
 	}
 
