@@ -9,9 +9,6 @@ public class GameManager : MonoBehaviour
     public AudioClip levelCompleteSound;
     public AudioClip levelFailSound;
     private AudioSource mAudioSource;
-    public GameManager()
-    {
-    }
 
     // Use this for initialization
     void Awake()

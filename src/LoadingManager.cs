@@ -7,7 +7,6 @@ public class LoadingManager : MonoBehaviour
     public string LevelName;
     public Slider loadingSlider;
     AsyncOperation asyncOper;
-    float num;
 
     void Start()
     {

@@ -13,7 +13,6 @@ public class PlayerPositionManager : MonoBehaviour
     /// Static, so its value outlives scene loads and is read here in Start.
     /// </summary>
     public static int currentLevel;
-    int num;
 
     private void Awake()
     {
