@@ -23,7 +23,7 @@ public class MusicManager : MonoBehaviour
     {
             // Keeps the music only in scenes 0 and 1; on other scenes the object destroys itself.
             if (Application.loadedLevel == 0 || Application.loadedLevel == 1)
-            { DontDestroyOnLoad(transform.gameObject); }
-            else { Destroy(transform.gameObject); }
+            { DontDestroyOnLoad(gameObject); }
+            else { Destroy(gameObject); }
     }
 }

@@ -64,8 +64,7 @@ public class SelectionManager : MonoBehaviour
 	{
 		// Wraps 2 to 0.
 		if (index >=2) {
-			index = -1;
-			index++;
+			index = 0;
 		} else {
 			index++;
 		}

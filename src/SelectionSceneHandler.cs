@@ -121,13 +121,13 @@ public class SelectionSceneHandler : MonoBehaviour
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
         if (SelectedLevelNo <= unlockedLevels)
         {
-            LevelMissionLabel.GetComponent<Text>().color = Color.white;
+            LevelMissionLabel.color = Color.white;
             LockText.SetActive(false);
             PlayButton.SetActive(true);
         }
         else
         {
-            LevelMissionLabel.GetComponent<Text>().color = new Color(1f,1f,1f,20.0f/255.0f);
+            LevelMissionLabel.color = new Color(1f,1f,1f,20.0f/255.0f);
             LockText.SetActive(true);
             // A locked level can't be started.
             PlayButton.SetActive(false);

@@ -21,12 +21,12 @@ public class TutotialManager : MonoBehaviour
         {
             if (TutorialUIParent != null)
             {
-                TutorialUIParent.gameObject.SetActive(false);
+                TutorialUIParent.SetActive(false);
             }
 
             return;
         }
-        TutorialUIParent.gameObject.SetActive(true);
+        TutorialUIParent.SetActive(true);
 
         for (var i = 0; i < Tutorial.Length; i++)
         {

@@ -4,8 +4,8 @@ public class VungleAdHandler
 {
     public static void Initialize()
     {
-        UnityEngine.Debug.Log(@"Register Vungle Android ID  With " + MASHSettings.getVUNGLE_APP_ID_ANDROID());
-        UnityEngine.Debug.Log(@"Register Vungle iOS ID  With " + MASHSettings.getVUNGLE_APP_ID_IOS());
+        Debug.Log(@"Register Vungle Android ID  With " + MASHSettings.getVUNGLE_APP_ID_ANDROID());
+        Debug.Log(@"Register Vungle iOS ID  With " + MASHSettings.getVUNGLE_APP_ID_IOS());
 
         Vungle.init(MASHSettings.getVUNGLE_APP_ID_ANDROID(), MASHSettings.getVUNGLE_APP_ID_IOS(), "vungleTest");
 
