@@ -6,7 +6,7 @@ using Xunit;
 using static GameScenes;
 using Object = UnityEngine.Object;
 
-// Jobs 17 to 32: the other scripts, each in a scene of the test's own.
+// The other scripts and services, each in a scene of the test's own.
 public class ComponentTests : EngineTest
 {
     static GameObject[] Objects(params string[] names) => names.Select(n => Make(n)).ToArray();

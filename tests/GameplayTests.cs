@@ -4,7 +4,7 @@ using Xunit;
 using static GameScenes;
 using Object = UnityEngine.Object;
 
-// Jobs 6 to 16: the gameplay scene, through the example's scene.
+// The gameplay scene, through the example's scene.
 public class GameplayTests : EngineTest
 {
     static GamePlayController Game => GamePlayController.Instance;

@@ -4,7 +4,7 @@ using Xunit;
 using static GameScenes;
 using Object = UnityEngine.Object;
 
-// Jobs 1 to 5: main menu, vehicle selection and purchase, level selection, through the example's scenes.
+// Main menu, vehicle selection and purchase, level selection, through the example's scenes.
 public class MainFlowTests : EngineTest
 {
     [Fact]
